@@ -168,7 +168,7 @@ public class Jugador : MonoBehaviour
             // Objects tagged ObjetoVariante need an IdDeObjeto.
             idDeZona = other.GetComponent<IdDeObjeto>().id;
 
-            if(estadoJuego.capitulo == EstadoJuego.Capitulo.Uno)
+            if(estadoJuego.capitulo == EstadoJuego.Capitulo.Capitulo1)
             {
                 Mensajes.mensajes.IniciarMensajes(2);
             }

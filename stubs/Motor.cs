@@ -50,15 +50,7 @@ namespace UnityEngine
             Time.deltaTime = Paso * Time.timeScale;
             Time.tiempo += Time.deltaTime;
 
-            foreach (MonoBehaviour comportamiento in Comportamientos())
-            {
-                if (!comportamiento.iniciado && Vivo(comportamiento))
-                {
-                    comportamiento.iniciado = true;
-                    Llamar(comportamiento, "Start");
-                }
-            }
-
+            Iniciar();
             Camera camara = Object.FindObjectOfType<Camera>();
             if (Input.clic && camara != null && Physics.Raycast(camara.ScreenPointToRay(Input.mousePosition), out RaycastHit golpe, float.PositiveInfinity))
                 Enviar(golpe.transform.gameObject, "OnMouseDown");
@@ -89,6 +81,18 @@ namespace UnityEngine
             Input.clic = false;
             if (pendiente != null)
                 CargarEscena();
+        }
+
+        static void Iniciar()
+        {
+            foreach (MonoBehaviour comportamiento in Comportamientos())
+            {
+                if (!comportamiento.iniciado && Vivo(comportamiento))
+                {
+                    comportamiento.iniciado = true;
+                    Llamar(comportamiento, "Start");
+                }
+            }
         }
 
         /// <summary>Destroys every object, time, input, saved prefs and the ad stand-ins' state.</summary>
@@ -194,7 +198,7 @@ namespace UnityEngine
             objeto.transform.hijos.ForEach(h => Marcar(h.gameObject));
         }
 
-        // Non-persistent objects go, the layout runs, then Awake and OnEnable for each active object.
+        // Non-persistent objects go, the layout runs, then Awake and OnEnable for each active object, then Start.
         static void CargarEscena()
         {
             string nombre = pendiente;
@@ -213,6 +217,7 @@ namespace UnityEngine
                 if (!comportamiento.despierto && !comportamiento.destruido && comportamiento.gameObject.activeInHierarchy)
                     Despertar(comportamiento);
             }
+            Iniciar();
         }
 
         internal static Coroutine IniciarCorrutina(MonoBehaviour dueño, IEnumerator rutina)

@@ -34,8 +34,8 @@ public static class Escenas
         movimiento.posicionInicial = new Vector3(0, 1, -10);
         movimiento.posicion_Capitulo_1 = new Vector3(12, 1, -10);
         movimiento.posicion_Capitulo_2 = new Vector3(24, 1, -10);
-        movimiento.flechaDerecha = Boton("FlechaDerecha", ">", ">", () => movimiento.TocarFlecha(true));
-        movimiento.flechaIzquierda = Boton("FlechaIzquierda", "<", "<", () => movimiento.TocarFlecha(false));
+        movimiento.flechaDerecha = Boton("FlechaDerecha", "SIGUIENTE >", "NEXT >", () => movimiento.TocarFlecha(true));
+        movimiento.flechaIzquierda = Boton("FlechaIzquierda", "< ANTERIOR", "< PREVIOUS", () => movimiento.TocarFlecha(false));
 
         BotonFisico("Jugar", "JUGAR", "PLAY", 0, BotonesFisicos.TipoDeBoton.Jugar);
         GameObject capitulo1 = BotonFisico("Capitulo1", "CAPITULO 1", "CHAPTER 1", 12, BotonesFisicos.TipoDeBoton.Capitulo1);

@@ -1,4 +1,3 @@
-using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -15,7 +14,13 @@ public abstract class Prueba
     }
 
     /// <summary>Plays the commands as typed into the start; gives the last screen.</summary>
-    protected static string Jugar(params string[] comandos) => comandos.Select(Programa.Ejecutar).Last();
+    protected static string Jugar(params string[] comandos)
+    {
+        string pantalla = null;
+        foreach (string comando in comandos)
+            pantalla = Programa.Ejecutar(comando);
+        return pantalla;
+    }
 
     protected static GameObject Objeto(string nombre) => GameObject.Find(nombre);
 

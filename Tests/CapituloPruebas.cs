@@ -23,6 +23,14 @@ public class CapituloPruebas : Prueba
         Jugar("esperar 7", "ir Objeto1", "tecla space", "esperar 4.1", "tecla space", "tecla space");
     }
 
+    /// <summary>Dead, 5 s after a scare began, with the revive offer shown.</summary>
+    static void MorirEnUnSusto()
+    {
+        FilmarYVolverAMirar();
+        EsperarSusto();
+        Jugar("esperar 5");
+    }
+
     static bool EsperarSusto()
     {
         for (int i = 0; i < 40 * 60 && !Estado.sustoEnProceso; i++)
@@ -208,9 +216,7 @@ public class CapituloPruebas : Prueba
     [Fact]
     public void SiRevivePorElAnuncio()
     {
-        FilmarYVolverAMirar();
-        EsperarSusto();
-        Jugar("esperar 5");
+        MorirEnUnSusto();
 
         Assert.DoesNotContain("WATCH AN AD", Jugar("tocar Si"));
         Assert.False(Estado.jugadorMuerto);
@@ -222,9 +228,7 @@ public class CapituloPruebas : Prueba
     [Fact]
     public void SinAnuncioListoSeAvisaUnMomento()
     {
-        FilmarYVolverAMirar();
-        EsperarSusto();
-        Jugar("esperar 5");
+        MorirEnUnSusto();
         Advertisement.listo = false;
 
         Assert.Contains("THE AD DID NOT LOAD", Jugar("tocar Si"));
@@ -236,9 +240,7 @@ public class CapituloPruebas : Prueba
     [Fact]
     public void NoRecargaElCapitulo()
     {
-        FilmarYVolverAMirar();
-        EsperarSusto();
-        Jugar("esperar 5");
+        MorirEnUnSusto();
 
         Jugar("tocar No");
         Assert.Contains("THIS PLACE SMELLS SO BAD", Jugar("esperar 1.1"));

@@ -172,7 +172,12 @@ public class CapituloPruebas : Prueba
         Assert.Null(zona.transform.parent);
         Assert.True(zona.transform.GetChild(0).gameObject.activeSelf);
 
-        Jugar("esperar 1.5", "tecla space", "esperar 2");
+        Transform camara = Object.FindObjectOfType<Camera>().transform;
+        Jugar("esperar 1.5");
+        Vector3 haciaLaZona = (zona.transform.position + new Vector3(-0.8f, 0.4f, 0) - camara.position).normalized;
+        Assert.True(Vector3.Dot(camara.rotation * new Vector3(0, 0, 1), haciaLaZona) > 0.99f);
+
+        Jugar("tecla space", "esperar 2");
         Assert.False(Estado.sustoEnProceso);
         Assert.False(Estado.jugadorMuerto);
         Assert.True(Movimiento);

@@ -71,6 +71,18 @@ public class CapituloPruebas : Prueba
     }
 
     [Fact]
+    public void UnMensajeQueCortaLaIntroduccionDevuelveElMovimientoYElBoton()
+    {
+        EntrarAlCapitulo(2);
+        Objeto("Jugador").transform.position = Objeto("Objeto1").transform.position;
+        Assert.Contains("I GOT IT!", Jugar("tecla space", "esperar 4.6"));
+        Jugar("esperar 3");
+        Assert.True(Movimiento);
+        Assert.NotNull(Objeto("Joystick"));
+        Assert.Contains("GHOST VISION", Programa.Pantalla());
+    }
+
+    [Fact]
     public void LaVisionFantasmaCambiaLuzRuidoSonidoYObjetos()
     {
         EntrarAlCapitulo(1);

@@ -16,7 +16,8 @@ public class CamaraEfectos : MonoBehaviour
 
         int t_int = (int)(tiempo_*100);
 
-        int h = t_int / 6000;
+        horas = t_int / 360000;
+        int h = (t_int / 6000) % 60;
         int m = (t_int % 6000) / 100;
         int c = (t_int % 100);
 

@@ -29,6 +29,9 @@ public class Mensajes : MonoBehaviour
 
     Coroutine controlador;
 
+    // The intro, 1 or 7, that has movement locked right now; 0 when none.
+    int introEnCurso;
+
     List<int> mensajesYaActivados = new List<int>();
 
     //---
@@ -49,12 +52,24 @@ public class Mensajes : MonoBehaviour
     {
         if(controlador != null)
         {
-            // Stopping a sequence does not undo what it already set, such as the shown text, the
-            // backdrop or disabled movement.
+            // Stopping a sequence does not undo what it already set, such as the shown text or the
+            // backdrop; a stopped intro still gives back movement and the joystick, and intro 7
+            // its button.
             StopCoroutine(controlador);
+
+            if(introEnCurso != 0)
+            {
+                fps.enabled = true;
+                joystick.SetActive(true);
+
+                if(introEnCurso == 7)
+                    botonModoParanormal.SetActive(true);
+
+                introEnCurso = 0;
+            }
         }
 
-        controlador = StartCoroutine(Controlador(index));
+        controlador = StartCoroutine(Controlador(index, soloMostrarUnaVez));
     }
 
     //---
@@ -70,9 +85,11 @@ public class Mensajes : MonoBehaviour
         {
             case 1:
             {
-                // Movement and joystick stay locked for the whole intro, 1 + 2.5 + 3.5 = 7 s.
+                // Movement and joystick stay locked for the whole intro, 1 + 2.5 + 3.5 = 7 s, unless
+                // another message stops it.
                 fps.enabled = false;
                 joystick.SetActive(false);
+                introEnCurso = index;
 
                 // Recorded at the start, so a repeat call is skipped at once.
                 mensajesYaActivados.Add(index);
@@ -91,6 +108,7 @@ public class Mensajes : MonoBehaviour
 
                 fps.enabled = true;
                 joystick.SetActive(true);
+                introEnCurso = 0;
             }
             break;
 
@@ -170,6 +188,7 @@ public class Mensajes : MonoBehaviour
                 // Same lock as case 1, here for 0.2 + 3 + 3 = 6.2 s.
                 fps.enabled = false;
                 joystick.SetActive(false);
+                introEnCurso = index;
 
                 mensajesYaActivados.Add(index);
 
@@ -189,6 +208,7 @@ public class Mensajes : MonoBehaviour
 
                 fps.enabled = true;
                 joystick.SetActive(true);
+                introEnCurso = 0;
             }
             break;
 

@@ -143,12 +143,12 @@ public static class Escenas
             avanzado.hueso.animatorADesactivar = avanzado.animator;
         }
 
-        NuevaPuerta("Puerta", 10, Puerta.TipoA.PuertaNormal);
-        var conLlave = NuevaPuerta("PuertaConLlave", 20, Puerta.TipoA.PuertaNormal);
+        NuevaPuerta("Puerta", 10, Puerta.TipoDePuerta.PuertaNormal);
+        var conLlave = NuevaPuerta("PuertaConLlave", 20, Puerta.TipoDePuerta.PuertaNormal);
         GameObject llave = Objeto("Llave", new Vector3(23, 0.71f, -2.5f));
         Caja(llave, new Vector3(0.5f, 0.5f, 0.5f));
         llave.AddComponent<Llave>().puerta = conLlave;
-        NuevaPuerta("PuertaSotano", 30, Puerta.TipoA.PuertaSotano);
+        NuevaPuerta("PuertaSotano", 30, Puerta.TipoDePuerta.PuertaSotano);
         Objeto("Pasillo", new Vector3(20, 0.71f, -6.5f));
 
         GameObject zonaDeAnimacion = Objeto("ZonaDeAnimacion", new Vector3(-10, 0.71f, 0));
@@ -256,7 +256,7 @@ public static class Escenas
     }
 
     /// <summary>A click box at the door, its zone (tag Puerta) in front, and a spot named Frente+name in the zone.</summary>
-    static Puerta NuevaPuerta(string nombre, float x, Puerta.TipoA tipo)
+    static Puerta NuevaPuerta(string nombre, float x, Puerta.TipoDePuerta tipo)
     {
         GameObject puerta = Objeto(nombre, new Vector3(x, 0.71f, 0));
         puerta.tag = "Puerta";

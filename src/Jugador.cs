@@ -42,7 +42,7 @@ public class Jugador : MonoBehaviour
         // seconds.
         tiempoPorSusto = Random.Range(20, 40);
 
-        StartCoroutine(Corrutina1());
+        StartCoroutine(CicloDeSustos());
     }
 
     //---
@@ -69,7 +69,7 @@ public class Jugador : MonoBehaviour
 
     //---
 
-    IEnumerator Corrutina1()
+    IEnumerator CicloDeSustos()
     {
         while(true)
         {

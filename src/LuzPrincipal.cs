@@ -24,7 +24,7 @@ public class LuzPrincipal : MonoBehaviour
 
     float intensidadInicial;
 
-    float rudioDinamico;
+    float ruidoDinamico;
     float sonidoDinamico;
 
     //----
@@ -63,8 +63,8 @@ public class LuzPrincipal : MonoBehaviour
         {
             // Near a variant object, noise eases toward alpha 0.18 and sound 2 toward volume 0.6;
             // elsewhere they ease back to 0.058 and silence.
-            rudioDinamico = Mathf.Lerp(camaraRuido.color.a, 0.18f, 2 * Time.deltaTime);
-            camaraRuido.color = CambiarAlpha(camaraRuido.color, rudioDinamico);
+            ruidoDinamico = Mathf.Lerp(camaraRuido.color.a, 0.18f, 2 * Time.deltaTime);
+            camaraRuido.color = CambiarAlpha(camaraRuido.color, ruidoDinamico);
             
             sonidoDinamico = Mathf.Lerp(sonidoDinamico, 0.6f, 2 * Time.deltaTime);
             Sonidos.sonidos.AsignarVolumen(2, sonidoDinamico);
@@ -72,8 +72,8 @@ public class LuzPrincipal : MonoBehaviour
 
         else
         {
-            rudioDinamico = Mathf.Lerp(camaraRuido.color.a, 0.058f, 5 * Time.deltaTime);
-            camaraRuido.color = CambiarAlpha(camaraRuido.color, rudioDinamico);
+            ruidoDinamico = Mathf.Lerp(camaraRuido.color.a, 0.058f, 5 * Time.deltaTime);
+            camaraRuido.color = CambiarAlpha(camaraRuido.color, ruidoDinamico);
 
             sonidoDinamico = Mathf.Lerp(sonidoDinamico, 0, 2 * Time.deltaTime);
             Sonidos.sonidos.AsignarVolumen(2, sonidoDinamico);

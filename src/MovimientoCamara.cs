@@ -18,7 +18,7 @@ public class MovimientoCamara : MonoBehaviour
     float velocidadDeTransicion;
     bool iniciar;
 
-    int capituloActualVisualuzado;
+    int capituloActualVisualizado;
 
     //-------
     void Start()
@@ -79,7 +79,7 @@ public class MovimientoCamara : MonoBehaviour
 
                 iniciar = true;
 
-                capituloActualVisualuzado = 1;
+                capituloActualVisualizado = 1;
 
                 // On chapter 1 only the right arrow shows, pointing to chapter 2, and on chapter 2
                 // only the left.
@@ -94,7 +94,7 @@ public class MovimientoCamara : MonoBehaviour
 
                 iniciar = true;
 
-                capituloActualVisualuzado = 2;
+                capituloActualVisualizado = 2;
 
                 EstadoDeFlechas(false, true);
             }

@@ -9,12 +9,12 @@ using UnityStandardAssets.Characters.FirstPerson;
 /// </summary>
 public class Puerta : MonoBehaviour
 {
-    public enum TipoA
+    public enum TipoDePuerta
     {
         PuertaNormal, 
         PuertaSotano
     }
-    public TipoA tipo;
+    public TipoDePuerta tipo;
 
     private Camera camara;
     private Animator animator;
@@ -54,7 +54,7 @@ public class Puerta : MonoBehaviour
 
             switch (tipo)
             {
-                case TipoA.PuertaNormal:
+                case TipoDePuerta.PuertaNormal:
 
                     // A locked door opens only once puertaAbierta is set and the player is in
                     // enZona. Before that, each click shows the indicator and plays sound 1,
@@ -82,7 +82,7 @@ public class Puerta : MonoBehaviour
                     }
                     break;
                 // No key or zone check here. The object count is checked in AbrirPuerta.
-                case TipoA.PuertaSotano:
+                case TipoDePuerta.PuertaSotano:
                     AbrirPuerta();
                     break;
             }
@@ -95,11 +95,11 @@ public class Puerta : MonoBehaviour
 
         switch (tipo)
         {
-            case TipoA.PuertaNormal:
+            case TipoDePuerta.PuertaNormal:
                 animator.Play("AbrirPuerta");
                 Sonidos.sonidos.ReproducirSonido(4,0.7f);
                 break;
-            case TipoA.PuertaSotano:
+            case TipoDePuerta.PuertaSotano:
 
                 // With fewer than six recorded objects, message 6 is shown and the door stays
                 // shut, so it can be clicked again.

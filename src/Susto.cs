@@ -26,11 +26,11 @@ public class Susto : MonoBehaviour
     {
         if (other.gameObject.CompareTag("Jugador"))
         {
-            StartCoroutine(Corrutina());
+            StartCoroutine(Asustar());
         }
     }
 
-    IEnumerator Corrutina()
+    IEnumerator Asustar()
     {
         // SetParent keeps the world position, so the slide starts from where the object stood.
         transform.SetParent(FindObjectOfType<Camera>().transform);

@@ -18,13 +18,11 @@ public class Camara : MonoBehaviour
     {
         if (joystick.enMovimiento)
         {
-            float velocidad = Mathf.Lerp(animator.speed, 1f, 7f * Time.deltaTime);
-            animator.speed = velocidad;
+            animator.speed = Mathf.Lerp(animator.speed, 1f, 7f * Time.deltaTime);
         }
         else if (!EstadoJuego.estadoJuego.sustoEnProceso)
         {
-            float velocidad = Mathf.Lerp(animator.speed, 0f, 4f * Time.deltaTime);
-            animator.speed = velocidad;
+            animator.speed = Mathf.Lerp(animator.speed, 0f, 4f * Time.deltaTime);
         }
     }
 

@@ -11,8 +11,8 @@ public class SillaAmaca : MonoBehaviour
 
     private void Update()
     {
-        bool _visionFantasmaActiva = EstadoJuego.estadoJuego.estadoVisionFantasma;
-        int velocidadAnimacion = _visionFantasmaActiva ? 0 : 1;
+        bool visionFantasmaActiva = EstadoJuego.estadoJuego.estadoVisionFantasma;
+        int velocidadAnimacion = visionFantasmaActiva ? 0 : 1;
 
         // Eases the speed toward 0 or 1 rather than snapping. At 60 fps it covers about 8% of the
         // remaining gap per frame.
